@@ -13,7 +13,7 @@ public class AdManager : MonoBehaviour
     public bool IntersititialClosed;
     //Google Admob
     private const string InterstitialAdId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
-    private const string RewardVideoAdId = "";
+    private const string RewardVideoAdId = "YOUR_ADMOB_REWARD_VIDEO_AD_UNIT_ID";
 
     private InterstitialAd interstitialAd;
     private RewardBasedVideoAd rewardBasedVideo;
@@ -65,9 +65,10 @@ public class AdManager : MonoBehaviour
         rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         request2 = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request2, "");
+        rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
 
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 
     }
     public bool Givehim;
@@ -87,6 +88,7 @@ public class AdManager : MonoBehaviour
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
     }
 
     //function to show the support video

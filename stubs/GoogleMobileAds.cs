@@ -72,10 +72,11 @@ public class RewardBasedVideoAd
     private float? requestedAt;
 
     public event EventHandler<Reward> OnAdRewarded;
+    public event EventHandler<EventArgs> OnAdClosed;
 
     public void LoadAd(AdRequest request, string adUnitId)
     {
-        requestedAt = Time.time;
+        requestedAt = adUnitId == "" ? null : Time.time;
     }
 
     public bool IsLoaded()
@@ -88,5 +89,6 @@ public class RewardBasedVideoAd
         requestedAt = null;
         Console.WriteLine("[ad] reward video watched");
         OnAdRewarded?.Invoke(this, new Reward());
+        OnAdClosed?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -43,6 +43,7 @@ public class AdManagerTests
     [Fact]
     public void RewardVideoRewardsThePlayerOnceWatched()
     {
-        Assert.Equal([Requested, "started", "[ad] reward video watched", "player is rewarded"], Run("start", "reward", "wait 1", "reward", "wait 1"));
+        Assert.Equal([Requested, "started", "[ad] reward video watched", "player is rewarded", "[ad] reward video watched"],
+            Run("start", "reward", "wait 1", "reward", "wait 1", "reward"));
     }
 }
