@@ -18,7 +18,7 @@ public class AdManager : MonoBehaviour
     private InterstitialAd interstitialAd;
     private RewardBasedVideoAd rewardBasedVideo;
     private AdRequest request;
-    private AdRequest request2;
+    private AdRequest rewardRequest;
 
     //return the instance that we are in this session
     public static AdManager Instance { get; set; }
@@ -64,8 +64,8 @@ public class AdManager : MonoBehaviour
         //RewardBasedVideo
         rewardBasedVideo = RewardBasedVideoAd.Instance;
 
-        request2 = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
+        rewardRequest = new AdRequest.Builder().Build();
+        rewardBasedVideo.LoadAd(rewardRequest, RewardVideoAdId);
 
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
@@ -88,7 +88,7 @@ public class AdManager : MonoBehaviour
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
-        rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
+        rewardBasedVideo.LoadAd(rewardRequest, RewardVideoAdId);
     }
 
     //function to show the support video
